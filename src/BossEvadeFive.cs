@@ -10,7 +10,7 @@ using System.Collections;
 public class BossEvadeFive: MonoBehaviour{
 	
 	
-	public Done_Boundary boundary;
+	public Boundary boundary;
 	public float tilt;
 	public float dodge;
 	public float smoothing;

@@ -7,7 +7,7 @@ using System.Collections;
 public class BossEvadeFourPhase: MonoBehaviour{
 	
 	
-	public Done_Boundary boundary;
+	public Boundary boundary;
 	public float tilt;
 	public float dodge;
 	public float smoothing;

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public class BossEvadeSmug : MonoBehaviour
 {
-	public Done_Boundary boundary;
+	public Boundary boundary;
 	public float tilt;
 	public float dodge;
 	public float smoothing;
