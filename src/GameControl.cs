@@ -117,6 +117,7 @@ public class GameControl : MonoBehaviour
     void Start()
     {
         Cursor.visible = false;                                                     //Hide the mouse.
+        PlayerPrefs.SetInt("CurrentLevel", MyScreenIndex);                          //The ship picks its weapon keys by this mission.
 
         if (MyScreenIndex == 21)                                                    //Special boss battle only level.
         {
