@@ -118,7 +118,7 @@ public class Mission
 	}
 
 	/// <summary>Fills the contact fields that the four hazard scripts share.</summary>
-	static void Hazard(object script)
+	public static void Hazard(object script)
 	{
 		foreach (string field in new[] { "explosion", "playerExplosion", "hit", "blowShield", "blowDrone", "blowMiss", "blowLife" })
 		{
