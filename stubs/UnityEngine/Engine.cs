@@ -30,8 +30,8 @@ namespace UnityEngine
 		internal static int frameCount;
 		internal static string activeScene = "";
 
-		/// <summary>The scene the scripts asked for, or null; the host acts on it after the frame.</summary>
-		public static string RequestedScene { get; internal set; }
+		/// <summary>The scene the scripts asked for, or null; the host acts on it after the frame and may clear it.</summary>
+		public static string RequestedScene { get; set; }
 
 		/// <summary>Exceptions thrown by the scripts' messages, logged and passed over as the engine does.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
