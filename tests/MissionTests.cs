@@ -380,3 +380,24 @@ public class PauseTests : Play
 		Assert.Equal(Mission.SceneName(3), Engine.RequestedScene);
 	}
 }
+
+public class HostTests : Play
+{
+	[Fact]
+	public void ExamplePlaysAMissionFromInputLines()
+	{
+		System.IO.TextReader before = System.Console.In;
+		System.Console.SetIn(new System.IO.StringReader("1\nsoon Fire1\n0.5 Fire1 Horizontal=-1\n"));
+		int code = 0;
+		string printed;
+		try { printed = Printed(() => code = Program.Main(new[] { "10" })); }
+		finally { System.Console.SetIn(before); }
+
+		Assert.Equal(0, code);
+		Assert.Contains("Sound: GameLoop3", printed);
+		Assert.Contains("HUD Wave: Wave 21", printed);
+		Assert.Contains("Input line 2 skipped: soon Fire1", printed);
+		Assert.EndsWith("End of input" + System.Environment.NewLine, printed);
+		Assert.Equal(2, Program.Main(new[] { "13" }));
+	}
+}
