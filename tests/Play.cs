@@ -39,9 +39,4 @@ public abstract class Play
 		finally { Console.SetOut(before); }
 		return captured.ToString();
 	}
-
-	protected static T Field<T>(object target, string name)
-	{
-		return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(target);
-	}
 }

@@ -298,7 +298,7 @@ namespace UnityEngine
 			return copy;
 		}
 
-		/// <summary>Copies what the engine serializes: public fields and marked ones, and all of its own.</summary>
+		/// <summary>Copies what the engine serializes: the scripts' public fields, and all of its own.</summary>
 		static void CopyFields(object from, object to, Type type, Dictionary<Object, Object> map)
 		{
 			for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
@@ -307,7 +307,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsNotSerialized || f.IsInitOnly) continue;
-					if (!own && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (!own && !f.IsPublic) continue;
 					f.SetValue(to, CopyValue(f.GetValue(from), map));
 				}
 			}

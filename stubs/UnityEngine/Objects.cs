@@ -6,10 +6,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	/// <summary>Marks a private field that is copied when an object is cloned.</summary>
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-
 	public class Object
 	{
 		[NonSerialized] internal bool destroyed;
@@ -29,8 +25,6 @@ namespace UnityEngine
 		}
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-
-		public static implicit operator bool(Object o) { return !IsNull(o); }
 
 		public override bool Equals(object other) { return ReferenceEquals(this, other) || (other == null && IsDestroyed); }
 
@@ -74,8 +68,6 @@ namespace UnityEngine
 				if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
 			}
 		}
-
-		public GameObject gameObject { get { return this; } }
 
 		/// <summary>In the scene: not destroyed and not part of a prefab.</summary>
 		internal bool InScene
