@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -7,7 +10,7 @@ using UnityEngine.UI;
 /// it spawns, the HUD and menu canvases, the pause menu, Steam and the background. Art is left
 /// blank.
 /// </summary>
-public class Mission
+public class Mission : Stage
 {
 	public static readonly string[] PickupTags = { "LasUp", "WepUp", "MisUp", "SheUp", "DroneUp", "OrbUp", "Bonus", "ExpUp", "SmartBomb" };
 
@@ -50,6 +53,16 @@ public class Mission
 	}
 
 	static Vector3 Down(float speed) { return new Vector3(0f, 0f, -speed); }
+
+	/// <summary>A piece that a destroyed hazard spawns; StreakMover sends it off.</summary>
+	static GameObject Piece(string name)
+	{
+		GameObject piece = Thing(name, "Untagged", 0f, Vector3.zero, 1f);
+		piece.AddComponent<StreakMover>();
+		return piece;
+	}
+
+	static void Set(object script, string field, object value) { script.GetType().GetField(field).SetValue(script, value); }
 
 	static RectTransform Panel(string name, string tag)
 	{
@@ -129,13 +142,27 @@ public class Mission
 	public static GameObject Asteroid(int i)
 	{
 		GameObject rock = Thing("Asteroid" + i, "Enemy", 0.7f, Down(4f), 30f);
+		rock.AddComponent<RandomRotator>().tumble = 2f;
 		DestroyByContactDebris d = rock.AddComponent<DestroyByContactDebris>();
 		Hazard(d);
 		d.hitpoints = 20 + i;
 		d.bonus = 10;
 		d.SpawnNum = 1;
-		d.SpawnThis = new[] { Thing("Debris", "Untagged", 0f, Down(2f), 1f) };
+		d.SpawnThis = new[] { Piece("Debris") };
 		return rock;
+	}
+
+	public static GameObject Spore(int i)
+	{
+		GameObject spore = Thing("Spore" + i, "Enemy", 0.8f, Down(3f), 30f);
+		spore.AddComponent<RandomRotator>().tumble = 2f;
+		SporeDestroyByContact s = spore.AddComponent<SporeDestroyByContact>();
+		Hazard(s);
+		s.hitpoints = 20 + i;
+		s.bonus = 8;
+		s.SpawnNum = 2;
+		s.SpawnThis = Piece("Sporeling");
+		return spore;
 	}
 
 	public static GameObject Pirate(int i)
@@ -148,6 +175,72 @@ public class Mission
 		m.SpawnThis = new GameObject[8];
 		for (int p = 0; p < 8; p++) m.SpawnThis[p] = Thing("MinePart" + p, "Untagged", 0f, Down(2f), 1f);
 		return pirate;
+	}
+
+	public static GameObject Emp(int i)
+	{
+		GameObject mine = Thing("Emp" + i, "Enemy", 0.8f, Down(3f), 30f);
+		DestroyByContactEMP e = mine.AddComponent<DestroyByContactEMP>();
+		Hazard(e);
+		e.hitpoints = 30 + 5 * i;
+		e.bonus = 25;
+		e.myWave = Thing("EmpWave", "Untagged", 0f, Vector3.zero, 1f);
+		return mine;
+	}
+
+	/// <summary>
+	/// One phase of a boss whose hit points GameControl keeps: its bolts, its shot spawns in a row
+	/// below it, its explosion, and the weaving values that the four such scripts share.
+	/// </summary>
+	static GameObject Phase<T>(string name, Vector3 velocity) where T : MonoBehaviour
+	{
+		GameObject boss = Thing(name, "Enemy", 2.5f, velocity, 0f);
+		T script = boss.AddComponent<T>();
+		FieldInfo[] spawns = Array.FindAll(typeof(T).GetFields(), f => f.FieldType == typeof(Transform));
+		for (int i = 0; i < spawns.Length; i++) spawns[i].SetValue(script, Spot(boss, spawns[i].Name, new Vector3(i - (spawns.Length - 1) / 2f, 0f, -2f)));
+		Set(script, "shot", Thing("EBolt", "EBolt", 0.3f, Down(8f), 3f));
+		Set(script, "shotleft", Thing("EBoltLeft", "EBolt", 0.3f, new Vector3(-3f, 0f, -8f), 3f));
+		Set(script, "shotright", Thing("EBoltRight", "EBolt", 0.3f, new Vector3(3f, 0f, -8f), 3f));
+		Set(script, "blowShip", Effect("BlowShip"));
+		Set(script, "boundary", Field(-6f, 6f, -20f, 30f));
+		Set(script, "dodge", 4f);
+		Set(script, "smoothing", 7.5f);
+		Set(script, "startWait", new Vector2(0.5f, 1f));
+		Set(script, "maneuverTime", new Vector2(1f, 2f));
+		Set(script, "maneuverWait", new Vector2(1f, 2f));
+		Set(script, "fireRate", 1.5f);
+		Set(script, "delay", 2f);
+		return boss;
+	}
+
+	/// <summary>
+	/// The level boss of missions 5 and 10: BossEvadeThree crosses the field to the left and hands
+	/// over to BossEvadeThreePhase, which crosses back and hands over to it again.
+	/// </summary>
+	public static GameObject Carrier()
+	{
+		GameObject left = Phase<BossEvadeThree>("Carrier", new Vector3(-2f, 0f, 0f));
+		GameObject right = Phase<BossEvadeThreePhase>("CarrierBack", new Vector3(2f, 0f, 0f));
+		left.GetComponent<BossEvadeThree>().phaseTwo = right;
+		right.GetComponent<BossEvadeThreePhase>().phaseTwo = left;
+		return left;
+	}
+
+	/// <summary>
+	/// The level boss of missions 6 and 11: BossEvadeFour drifts down the field and hands over to
+	/// BossEvadeFourPhase, which rises back and hands over to it again.
+	/// </summary>
+	public static GameObject Leviathan()
+	{
+		GameObject down = Phase<BossEvadeFour>("Leviathan", Vector3.zero);
+		GameObject up = Phase<BossEvadeFourPhase>("LeviathanBack", Vector3.zero);
+		BossEvadeFour d = down.GetComponent<BossEvadeFour>();
+		d.currentSpeed = -2f;
+		d.phaseTwo = up;
+		BossEvadeFourPhase u = up.GetComponent<BossEvadeFourPhase>();
+		u.currentSpeed = 2f;
+		u.phaseTwo = down;
+		return down;
 	}
 
 	public static GameObject Boss()
@@ -203,6 +296,7 @@ public class Mission
 	{
 		Engine.Reset(SceneName(index));
 		Mission m = new Mission();
+		m.Name = SceneName(index);
 
 		new GameObject("SteamManager", typeof(SteamManager), typeof(SteamStatsAndAchievements));
 
@@ -216,9 +310,10 @@ public class Mission
 		Canvas pause = Menu("PauseMenu");
 		m.PauseMenu = pause.gameObject.AddComponent<PauseManager>();
 		Slider[] sliders = new Slider[4];
+		string[] volumes = { "MasterVolume", "MusicVolume", "SFXVolume", "DialogueVolume" };
 		for (int i = 0; i < 4; i++)
 		{
-			GameObject s = new GameObject("Slider" + i, typeof(RectTransform));
+			GameObject s = new GameObject(volumes[i], typeof(RectTransform));
 			s.transform.SetParent(pause.transform, false);
 			sliders[i] = s.AddComponent<Slider>();
 		}
@@ -244,9 +339,9 @@ public class Mission
 		gc.HighScoreMenu = m.HighScoreMenu;
 
 		gc.asteroids = new GameObject[30];
-		for (int i = 0; i < gc.asteroids.Length; i++) gc.asteroids[i] = Asteroid(i);
+		for (int i = 0; i < gc.asteroids.Length; i++) gc.asteroids[i] = i % 3 == 2 ? Spore(i) : Asteroid(i);
 		gc.pirates = new GameObject[8];
-		for (int i = 0; i < gc.pirates.Length; i++) gc.pirates[i] = Pirate(i);
+		for (int i = 0; i < gc.pirates.Length; i++) gc.pirates[i] = i % 3 == 2 ? Emp(i) : Pirate(i);
 		GameObject hydrium = Thing("Hydrium", "PowerUp", 0.6f, Down(3f), 30f);
 		PickupOnContact h = hydrium.AddComponent<PickupOnContact>();
 		h.Score = 100;
@@ -257,11 +352,12 @@ public class Mission
 		{
 			string tag = PickupTags[i % PickupTags.Length];
 			gc.power[i] = Thing(tag, tag, 0.6f, Down(3f), 30f);
+			gc.power[i].AddComponent<Rotator>().tumble = new Vector3(0f, 2f, 0f);
 			PickupWepOnContact w = gc.power[i].AddComponent<PickupWepOnContact>();
 			w.Score = 50;
 			w.gotPower = Effect("GotPower");
 		}
-		gc.levelBoss = Boss();
+		gc.levelBoss = index == 5 || index == 10 ? Carrier() : (index == 6 || index == 11 ? Leviathan() : Boss());
 		gc.miniBoss = MiniBoss();
 
 		gc.HydBar = Panels("HydBar", "HyBar", 11);
@@ -290,6 +386,15 @@ public class Mission
 	}
 
 	public static string SceneName(int index) { return "Mission" + index; }
+
+	public override IEnumerable<(string label, string value)> Shown()
+	{
+		foreach (Text t in Hud) yield return ("HUD " + t.name, t.text);
+		yield return ("HUD " + HighScore.name, HighScore.text);
+		foreach (Canvas menu in new[] { PauseMenu.GetComponent<Canvas>(), GameOverMenu, HighScoreMenu }) yield return ("Menu " + menu.name, menu.enabled ? "shown" : "hidden");
+		foreach (Slider s in PauseMenu.GetComponentsInChildren<Slider>()) yield return ("Slider " + s.name, s.value.ToString(CultureInfo.InvariantCulture));
+		yield return ("Full screen", Screen.fullScreen ? "on" : "off");
+	}
 }
 
 /// <summary>

@@ -54,10 +54,24 @@ public class BossTests : Field
 
 	static int Named(string name) { return System.Array.FindAll(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == name).Length; }
 
-	/// <summary>Puts count shots of this tag onto the boss at once.</summary>
+	/// <summary>The phase that this boss prefab hands over to.</summary>
+	static GameObject Back(GameObject boss)
+	{
+		MonoBehaviour script = boss.GetComponent<MonoBehaviour>();
+		return (GameObject)script.GetType().GetField("phaseTwo").GetValue(script);
+	}
+
+	/// <summary>Runs frames until an object of this name is in the scene, and returns it.</summary>
+	static GameObject Until(string name)
+	{
+		for (int f = 0; f < 6000 && GameObject.Find(name) == null; f++) Run(1f / 60f);
+		return GameObject.Find(name);
+	}
+
+	/// <summary>Puts count shots of this tag onto the boss at once, gone 0.2 s later.</summary>
 	static void Hit(GameObject boss, string tag, int count)
 	{
-		GameObject shot = Mission.Thing(tag, tag, 0.3f, Vector3.zero, 0f);
+		GameObject shot = Mission.Thing(tag, tag, 0.3f, Vector3.zero, 0.2f);
 		for (int i = 0; i < count; i++) Spawn(shot, boss.transform.position.x, boss.transform.position.z);
 		Run(0.05f);
 	}
@@ -128,17 +142,16 @@ public class BossTests : Field
 	{
 		Arena();
 		m.Control.SetLeviHP(1000);
-		GameObject boss = Spawn(Boss<BossEvadeThree>(new Vector3(-10f, 0f, 0f)), -25f, 10f);
+		GameObject boss = Spawn(Mission.Carrier(), -29f, 10f);
 		Run(0.05f);
 		Hit(boss, "Bolt", 5);
 
-		Run(1f);
+		GameObject phase = Until("CarrierBack(Clone)");
 
 		Assert.Equal(950, m.Control.GetLeviHP());
-		GameObject phase = GameObject.Find("phaseTwo(Clone)");
-		Assert.Equal(-16f, phase.transform.position.x);
+		Assert.Equal(-16f, phase.transform.position.x, 1);
 		Assert.Equal(19f, phase.transform.position.z);
-		Assert.Null(GameObject.Find("BossEvadeThree(Clone)"));
+		Assert.Null(GameObject.Find("Carrier(Clone)"));
 	}
 
 	[Fact]
@@ -146,14 +159,14 @@ public class BossTests : Field
 	{
 		Arena();
 		m.Control.SetLeviHP(700);
-		GameObject boss = Spawn(Boss<BossEvadeThreePhase>(new Vector3(10f, 0f, 0f)), 25f, 10f);
+		GameObject boss = Spawn(Back(Mission.Carrier()), 29f, 10f);
 		Run(0.05f);
 		Hit(boss, "Missile", 1);
 
-		Run(1f);
+		GameObject phase = Until("Carrier(Clone)");
 
 		Assert.Equal(668, m.Control.GetLeviHP());
-		Assert.Equal(16f, GameObject.Find("phaseTwo(Clone)").transform.position.x);
+		Assert.Equal(16f, phase.transform.position.x, 1);
 	}
 
 	[Theory]
@@ -167,27 +180,27 @@ public class BossTests : Field
 	{
 		Arena();
 		m.Control.SetLeviHP(damage + 1);
-		GameObject boss = Spawn(Boss<BossEvadeThree>(Vector3.zero), 0f, 10f);
+		GameObject boss = Spawn(Mission.Carrier(), 0f, 10f);
 		Run(0.05f);
 
 		Hit(boss, tag, 1);
-		Assert.NotNull(GameObject.Find("BossEvadeThree(Clone)"));
+		Assert.NotNull(GameObject.Find("Carrier(Clone)"));
 		Hit(boss, tag, 1);
 
-		Assert.Null(GameObject.Find("BossEvadeThree(Clone)"));
+		Assert.Null(GameObject.Find("Carrier(Clone)"));
 	}
 
 	[Theory]
-	[InlineData(typeof(BossEvadeThree), 20000, "MyEShipsCount")]
-	[InlineData(typeof(BossEvadeThreePhase), 20000, "MyEShipsCount")]
-	[InlineData(typeof(BossEvadeFour), 25000, "MyVorCount")]
-	[InlineData(typeof(BossEvadeFourPhase), 25000, "MyVorCount")]
-	public void KillingALeviathanPhaseScoresAndEndsTheBoss(System.Type script, int score, string counter)
+	[InlineData(false, false, 20000, "MyEShipsCount")]
+	[InlineData(false, true, 20000, "MyEShipsCount")]
+	[InlineData(true, false, 25000, "MyVorCount")]
+	[InlineData(true, true, 25000, "MyVorCount")]
+	public void KillingALeviathanPhaseScoresAndEndsTheBoss(bool leviathan, bool back, int score, string counter)
 	{
 		Arena();
 		m.Control.SetLeviHP(30);
-		GameObject prefab = (GameObject)typeof(BossTests).GetMethod("Boss", BindingFlags.NonPublic | BindingFlags.Static).MakeGenericMethod(script).Invoke(null, new object[] { Vector3.zero });
-		GameObject boss = Spawn(prefab, 0f, 10f);
+		GameObject prefab = leviathan ? Mission.Leviathan() : Mission.Carrier();
+		GameObject boss = Spawn(back ? Back(prefab) : prefab, 0f, 10f);
 		Run(0.05f);
 
 		Hit(boss, "Missile", 1);
@@ -195,8 +208,28 @@ public class BossTests : Field
 		Assert.Equal("Score: " + score, m.Hud[0].text);
 		Assert.Equal(1, PlayerPrefs.GetInt(counter));
 		Assert.Equal(1, PlayerPrefs.GetInt("MyTargetCount"));
-		Assert.Equal(1, Named("blowShip(Clone)"));
-		Assert.Equal(0, Named("phaseTwo(Clone)"));
+		Assert.Equal(1, Named("BlowShip(Clone)"));
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Enemy"));
+	}
+
+	[Theory]
+	[InlineData(5, "Carrier(Clone)", 14000)]
+	[InlineData(6, "Leviathan(Clone)", 10000)]
+	public void KillingTheMissionsLeviathanOnWaveTenEndsTheMission(int mission, string boss, int hitpoints)
+	{
+		m = Mission.Build(mission);
+		m.Control.waveCounter = 10;
+		Run(0.1f);
+		Object.Destroy(Ship());
+		GameObject spawned = Until(boss);
+		Run(0.05f);
+
+		Hit(spawned, "SupMissile", hitpoints / 58 + 1);
+		Run(30f);
+
+		Assert.Null(GameObject.Find(boss));
+		Assert.Equal("14", Engine.RequestedScene);
+		Assert.Equal(1, PlayerPrefs.GetInt(mission == 5 ? "Ach33" : "Ach34"));
 	}
 
 	[Fact]
@@ -204,17 +237,17 @@ public class BossTests : Field
 	{
 		Arena();
 		m.Control.SetLeviHP(500);
-		GameObject prefab = Boss<BossEvadeFour>(Vector3.zero);
+		GameObject prefab = Mission.Leviathan();
 		prefab.GetComponent<BossEvadeFour>().currentSpeed = -6f;
 		GameObject boss = Spawn(prefab, 0f, 10f);
 		Run(5f);
 		Assert.Equal(0f, boss.transform.position.x);
 		Assert.Equal(-1f, boss.GetComponent<Rigidbody>().velocity.z);
 
-		Run(8f);
+		GameObject phase = Until("LeviathanBack(Clone)");
 
-		Assert.Null(GameObject.Find("BossEvadeFour(Clone)"));
-		Assert.Equal(-11f, GameObject.Find("phaseTwo(Clone)").transform.position.z);
+		Assert.Null(GameObject.Find("Leviathan(Clone)"));
+		Assert.Equal(-11f, phase.transform.position.z, 1);
 		Assert.Equal(500, m.Control.GetLeviHP());
 	}
 
@@ -223,14 +256,14 @@ public class BossTests : Field
 	{
 		Arena();
 		m.Control.SetLeviHP(500);
-		GameObject boss = Spawn(Boss<BossEvadeFourPhase>(Vector3.zero), 0f, 20f);
+		GameObject boss = Spawn(Back(Mission.Leviathan()), 0f, 20f);
 		Run(4f);
 		Assert.Equal(1f, boss.GetComponent<Rigidbody>().velocity.z);
 
-		Run(2f);
+		GameObject phase = Until("Leviathan(Clone)");
 
-		Assert.Null(GameObject.Find("BossEvadeFourPhase(Clone)"));
-		Assert.Equal(23f, GameObject.Find("phaseTwo(Clone)").transform.position.z);
+		Assert.Null(GameObject.Find("LeviathanBack(Clone)"));
+		Assert.Equal(23f, phase.transform.position.z, 1);
 	}
 
 	[Fact]
@@ -238,11 +271,11 @@ public class BossTests : Field
 	{
 		Arena();
 		m.Control.SetLeviHP(500);
-		Spawn(Boss<BossEvadeFour>(Vector3.zero), 0f, 10f);
+		Spawn(Mission.Leviathan(), 0f, 10f);
 
-		Run(0.6f);
+		Run(2.1f);
 
-		Assert.Contains(Count("EBeam1") + Count("EBeam2") + Count("EBeam3"), new[] { 3, 12 });
+		Assert.Contains(Count("EBolt"), new[] { 3, 12 });
 	}
 
 	[Fact]

@@ -13,24 +13,21 @@ public class HazardTests : Field
 
 	static GameObject Emp()
 	{
-		GameObject mine = Mission.Thing("Emp", "Enemy", 0.8f, Vector3.zero, 0f);
-		DestroyByContactEMP e = mine.AddComponent<DestroyByContactEMP>();
-		Mission.Hazard(e);
+		GameObject mine = Mission.Emp(0);
+		DestroyByContactEMP e = mine.GetComponent<DestroyByContactEMP>();
 		e.hitpoints = 10;
 		e.bonus = 5;
-		e.myWave = Mission.Thing("Wave", "Untagged", 0f, Vector3.zero, 1f);
+		mine.GetComponent<Rigidbody>().velocity = Vector3.zero;
 		return mine;
 	}
 
 	static GameObject Spore()
 	{
-		GameObject spore = Mission.Thing("Spore", "Enemy", 0.8f, Vector3.zero, 0f);
-		SporeDestroyByContact s = spore.AddComponent<SporeDestroyByContact>();
-		Mission.Hazard(s);
+		GameObject spore = Mission.Spore(0);
+		SporeDestroyByContact s = spore.GetComponent<SporeDestroyByContact>();
 		s.hitpoints = 10;
 		s.bonus = 4;
-		s.SpawnNum = 2;
-		s.SpawnThis = Mission.Thing("Sporeling", "Untagged", 0f, Vector3.zero, 1f);
+		spore.GetComponent<Rigidbody>().velocity = Vector3.zero;
 		return spore;
 	}
 
@@ -120,7 +117,7 @@ public class HazardTests : Field
 		Assert.Equal(0, m.Control.GetIsShield());
 		Assert.Equal(1, Count("Orb"));
 		Assert.Equal(1, m.Control.GetNumOrbs());
-		Assert.NotNull(GameObject.Find("Wave(Clone)"));
+		Assert.NotNull(GameObject.Find("EmpWave(Clone)"));
 	}
 
 	[Fact]

@@ -90,27 +90,22 @@ public class PauseMenuTests : Play
 
 public class MovieTests : Play
 {
-	static Image Movie<T>(float duration) where T : MonoBehaviour
+	/// <summary>The example's movie scene, its durations all set to this.</summary>
+	static Image Start(int number, float duration)
 	{
-		GameObject fade = new GameObject("Fade", typeof(RectTransform));
-		Image image = fade.AddComponent<Image>();
-		image.color = Color.black;
-		T movie = new GameObject("Movie").AddComponent<T>();
+		Movie movie = Movie.Build(number);
 		foreach (string field in new[] { "Duration", "Duration2", "Duration3" })
 		{
-			System.Reflection.FieldInfo f = typeof(T).GetField(field);
-			if (f != null) f.SetValue(movie, duration);
+			System.Reflection.FieldInfo f = movie.Controller.GetType().GetField(field);
+			if (f != null) f.SetValue(movie.Controller, duration);
 		}
-		typeof(T).GetField("FadeImg").SetValue(movie, image);
-		typeof(T).GetField("fadeInSpeed").SetValue(movie, 3f);
-		typeof(T).GetField("fadeOutSpeed").SetValue(movie, 3f);
-		return image;
+		return movie.Fade;
 	}
 
 	[Fact]
 	public void TrailerFadesInThenOutAfterTheMovieAndAsksForTheMenu()
 	{
-		Image fade = Movie<TrailerController>(0f);
+		Image fade = Start(1, 0f);
 
 		Run(2f);
 		Assert.False(fade.enabled);
@@ -129,7 +124,7 @@ public class MovieTests : Play
 	[Fact]
 	public void SecondTrailerWaitsItsDuration()
 	{
-		Movie<TrailerController2>(5f);
+		Start(2, 5f);
 
 		Run(5.5f);
 		Assert.Null(Engine.RequestedScene);
@@ -141,7 +136,7 @@ public class MovieTests : Play
 	[Fact]
 	public void ThirdTrailerPlaysItsSoundsBetweenTheDurations()
 	{
-		Movie<TrailerController3>(2f);
+		Start(3, 2f);
 
 		Run(2.1f);
 		Assert.True(MasterAudio.IsSoundGroupPlaying("MovieExp"));
@@ -156,7 +151,7 @@ public class MovieTests : Play
 	[Fact]
 	public void AnyKeySkipsOnce()
 	{
-		Movie<TrailerController2>(50f);
+		Start(2, 50f);
 		Run(0.5f);
 
 		Press("Jump");

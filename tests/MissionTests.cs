@@ -387,7 +387,7 @@ public class HostTests : Play
 	public void ExamplePlaysAMissionFromInputLines()
 	{
 		System.IO.TextReader before = System.Console.In;
-		System.Console.SetIn(new System.IO.StringReader("1\nsoon Fire1\n0.5 Fire1 Horizontal=-1\n"));
+		System.Console.SetIn(new System.IO.StringReader("1\nsoon Fire1\n0.5 Fire1 Horizontal=-1\n0.1 GameControl.Pause\n0.1 GameControl.Nothing\n0.1 GameControl.RetryThisLevel\n1\n"));
 		int code = 0;
 		string printed;
 		try { printed = Printed(() => code = Program.Main(new[] { "10" })); }
@@ -397,6 +397,10 @@ public class HostTests : Play
 		Assert.Contains("Sound: GameLoop3", printed);
 		Assert.Contains("HUD Wave: Wave 21", printed);
 		Assert.Contains("Input line 2 skipped: soon Fire1", printed);
+		Assert.Contains("Menu PauseMenu: shown", printed);
+		Assert.Contains("Input line 5 skipped: 0.1 GameControl.Nothing", printed);
+		Assert.Contains("Scene asked for: Mission10 (the same mission, built again)", printed);
+		Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(printed, "Received stats and achievements from Steam").Count);
 		Assert.EndsWith("End of input" + System.Environment.NewLine, printed);
 		Assert.Equal(2, Program.Main(new[] { "13" }));
 	}

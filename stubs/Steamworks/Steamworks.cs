@@ -70,11 +70,15 @@ namespace Steamworks
 			return callback;
 		}
 
-		/// <summary>Queues the result for the handlers registered when the callbacks next run.</summary>
+		/// <summary>
+		/// Queues the result for the handlers registered when the callbacks next run; a handler whose
+		/// script's object has been destroyed is dropped.
+		/// </summary>
 		internal static void Post(T result)
 		{
 			SteamAPI.pending.Enqueue(() =>
 			{
+				registered.RemoveAll(callback => callback.handler.Target is UnityEngine.Object script && script == null);
 				foreach (Callback<T> callback in registered.ToArray()) callback.handler(result);
 			});
 		}

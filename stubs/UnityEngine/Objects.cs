@@ -36,6 +36,20 @@ namespace UnityEngine
 			return Engine.Clone(original, position, rotation);
 		}
 
+		/// <summary>The first live scene object's component of this type, or null.</summary>
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (GameObject go in Engine.objects)
+			{
+				if (!go.InScene) continue;
+				foreach (Component c in go.components)
+				{
+					if (type.IsInstanceOfType(c)) return c;
+				}
+			}
+			return null;
+		}
+
 		/// <summary>Removes a GameObject at the end of the frame; null does nothing.</summary>
 		public static void Destroy(Object obj)
 		{
