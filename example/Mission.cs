@@ -135,7 +135,7 @@ public class Mission : Stage
 	{
 		foreach (string field in new[] { "explosion", "playerExplosion", "hit", "blowShield", "blowDrone", "blowMiss", "blowLife" })
 		{
-			script.GetType().GetField(field).SetValue(script, Effect(field));
+			Set(script, field, Effect(field));
 		}
 	}
 
