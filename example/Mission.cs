@@ -62,7 +62,8 @@ public class Mission : Stage
 		return piece;
 	}
 
-	static void Set(object script, string field, object value) { script.GetType().GetField(field).SetValue(script, value); }
+	/// <summary>Sets a script's public field by name, where several scripts declare it alike.</summary>
+	public static void Set(object script, string field, object value) { script.GetType().GetField(field).SetValue(script, value); }
 
 	static RectTransform Panel(string name, string tag)
 	{

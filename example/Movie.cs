@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,33 +24,17 @@ public class Movie : Stage
 		m.Fade = fade.AddComponent<Image>();
 		m.Fade.color = Color.black;
 		GameObject control = new GameObject("MovieController");
-		switch (number)
+		Type[] controllers = { typeof(TrailerController), typeof(TrailerController2), typeof(TrailerController3) };
+		m.Controller = (MonoBehaviour)control.AddComponent(controllers[number - 1]);
+		Mission.Set(m.Controller, "FadeImg", m.Fade);
+		Mission.Set(m.Controller, "fadeInSpeed", 3f);
+		Mission.Set(m.Controller, "fadeOutSpeed", 3f);
+		if (m.Controller is TrailerController2 two) two.Duration = 30f;
+		if (m.Controller is TrailerController3 three)
 		{
-			case 1:
-				TrailerController one = control.AddComponent<TrailerController>();
-				one.FadeImg = m.Fade;
-				one.fadeInSpeed = 3f;
-				one.fadeOutSpeed = 3f;
-				m.Controller = one;
-				break;
-			case 2:
-				TrailerController2 two = control.AddComponent<TrailerController2>();
-				two.FadeImg = m.Fade;
-				two.fadeInSpeed = 3f;
-				two.fadeOutSpeed = 3f;
-				two.Duration = 30f;
-				m.Controller = two;
-				break;
-			default:
-				TrailerController3 three = control.AddComponent<TrailerController3>();
-				three.FadeImg = m.Fade;
-				three.fadeInSpeed = 3f;
-				three.fadeOutSpeed = 3f;
-				three.Duration = 5f;
-				three.Duration2 = 10f;
-				three.Duration3 = 20f;
-				m.Controller = three;
-				break;
+			three.Duration = 5f;
+			three.Duration2 = 10f;
+			three.Duration3 = 20f;
 		}
 		return m;
 	}

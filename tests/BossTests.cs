@@ -16,14 +16,14 @@ public class BossTests : Field
 			if (f.FieldType == typeof(Transform)) f.SetValue(script, Mission.Spot(boss, f.Name, new Vector3(-3f + spawn++, 0f, -1f)));
 			else if (f.FieldType == typeof(GameObject)) f.SetValue(script, Mission.Thing(f.Name, Tag(f.Name), 0.3f, Vector3.zero, 0f));
 		}
-		Set(script, "boundary", Mission.Field(-8f, 8f, -20f, 30f));
-		Set(script, "dodge", 5f);
-		Set(script, "smoothing", 7.5f);
-		Set(script, "startWait", new Vector2(0.5f, 0.5f));
-		Set(script, "maneuverTime", new Vector2(1f, 1f));
-		Set(script, "maneuverWait", new Vector2(1f, 1f));
-		Set(script, "fireRate", 1f);
-		Set(script, "delay", 0.5f);
+		Mission.Set(script, "boundary", Mission.Field(-8f, 8f, -20f, 30f));
+		Mission.Set(script, "dodge", 5f);
+		Mission.Set(script, "smoothing", 7.5f);
+		Mission.Set(script, "startWait", new Vector2(0.5f, 0.5f));
+		Mission.Set(script, "maneuverTime", new Vector2(1f, 1f));
+		Mission.Set(script, "maneuverWait", new Vector2(1f, 1f));
+		Mission.Set(script, "fireRate", 1f);
+		Mission.Set(script, "delay", 0.5f);
 		return boss;
 	}
 
@@ -49,8 +49,6 @@ public class BossTests : Field
 		Start();
 		Object.Destroy(Ship());
 	}
-
-	static void Set(object script, string field, object value) { script.GetType().GetField(field).SetValue(script, value); }
 
 	static int Named(string name) { return System.Array.FindAll(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == name).Length; }
 
