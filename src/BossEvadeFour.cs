@@ -167,9 +167,11 @@ public class BossEvadeFour: MonoBehaviour{
 			myHitpoints-=15;
 		}
 
-		// HP may drop below zero; the kill runs once because the object is destroyed right after.
+		// HP may drop below zero; clearing checkHP makes the kill run once, though the object is only
+		// destroyed at the end of the frame.
 		if (myHitpoints<=0 && checkHP)
 		{
+			checkHP = false;
 			// Score and counters are updated before the explosion spawns and the boss is removed.
 			myControl.AddScore(25000);
 			myControl.BigBoss();

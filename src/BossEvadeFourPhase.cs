@@ -166,9 +166,11 @@ public class BossEvadeFourPhase: MonoBehaviour{
 			myHitpoints-=15;
 		}
 		
-		// The kill pays 25000 and bumps the boss counters once, then the object is destroyed.
+		// The kill pays 25000 and bumps the boss counters once: checkHP is cleared before the
+		// object is destroyed at the end of the frame.
 		if (myHitpoints<=0 && checkHP)
 		{
+			checkHP = false;
 			myControl.AddScore(25000);
 			myControl.BigBoss();
 			myControl.TargetCounter();

@@ -181,11 +181,11 @@ public class BossEvadeThree : MonoBehaviour
 
 
 		
-		// Kill awards 20000 score and updates the boss, target and ship counters once, since the
-		// object is destroyed straight after.
+		// Kill awards 20000 score and updates the boss, target and ship counters once, since
+		// checkHP is cleared before the object is destroyed at the end of the frame.
 		if (myHitpoints <= 0 && checkHP == true)
 		{
-
+			checkHP = false;
 			myControl.AddScore(20000);
 			myControl.BigBoss();
 			myControl.TargetCounter ();

@@ -177,10 +177,11 @@ public class BossEvadeThreePhase : MonoBehaviour
 		
 		
 		
-		// Kill is scored only while checkHP is true, that is, before the boss has crossed x = 31.
+		// Kill is scored only while checkHP is true, that is, before the boss has crossed x = 31
+		// or been killed.
 		if (myHitpoints <= 0 && checkHP == true)
 		{
-			
+			checkHP = false;
 			myControl.AddScore(20000);
 			myControl.BigBoss();
 			myControl.TargetCounter ();

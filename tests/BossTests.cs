@@ -201,7 +201,7 @@ public class BossTests : Field
 		GameObject boss = Spawn(back ? Back(prefab) : prefab, 0f, 10f);
 		Run(0.05f);
 
-		Hit(boss, "Missile", 1);
+		Hit(boss, "Missile", 2);
 
 		Assert.Equal("Score: " + score, m.Hud[0].text);
 		Assert.Equal(1, PlayerPrefs.GetInt(counter));
