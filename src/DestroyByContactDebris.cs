@@ -28,6 +28,7 @@ public class DestroyByContactDebris : MonoBehaviour
 	private GameControl myControl;	
 
 	private bool gameOver;			// Local flag for game over
+	private bool killed;			// Local flag for a kill already paid, as Destroy waits for the frame's end
 
 	void Start()
 	{
@@ -59,7 +60,7 @@ public class DestroyByContactDebris : MonoBehaviour
 	{
 
 		// Blow it up if smart bomb
-		if (myControl.GetSmartBomb())
+		if (myControl.GetSmartBomb() && !killed)
 		{
 			// Add points if game not over
 			if (!gameOver)
@@ -292,8 +293,9 @@ public class DestroyByContactDebris : MonoBehaviour
 
 
         // Kill it if out of hit points
-        if (myHitpoints <= 0)
+        if (myHitpoints <= 0 && !killed)
 		{
+			killed = true;
 			// Add points if game not over
 			if (!gameOver)
 			{

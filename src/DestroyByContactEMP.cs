@@ -25,6 +25,7 @@ public class DestroyByContactEMP : MonoBehaviour
 	private GameControl myControl;	
 
 	private bool gameOver;			// Local flag for game over
+	private bool killed;			// Local flag for a kill already paid, as Destroy waits for the frame's end
 
 	void Start()
 	{
@@ -60,7 +61,7 @@ public class DestroyByContactEMP : MonoBehaviour
 	{
 
 		// Blow it up if smart bomb
-		if (myControl.GetSmartBomb())
+		if (myControl.GetSmartBomb() && !killed)
 		{
 			// Add points if game not over
 			if (!gameOver)
@@ -291,8 +292,9 @@ public class DestroyByContactEMP : MonoBehaviour
 
 
         // Kill it if out of hit points
-        if (myHitpoints <= 0)
+        if (myHitpoints <= 0 && !killed)
 		{
+			killed = true;
 			// Add points if game not over
 			if (!gameOver)
 			{
@@ -335,15 +337,16 @@ public class DestroyByContactEMP : MonoBehaviour
             if (myControl.GetNumOrbs() > 0)
             {
                 // Only one orb is removed per EMP death, even when GetNumOrbs reports several.
-                // BlowOrb is called once to match.
-                GameObject orbObject = GameObject.FindWithTag("Orb");
+                // BlowOrb is called once to match. An orb that struck the mine is still tagged
+                // until the frame ends, so it is passed over.
+                GameObject orbObject = System.Array.Find(GameObject.FindGameObjectsWithTag("Orb"), orb => orb != other.gameObject);
                 myControl.BlowOrb();
 
                 //Spawn a blow up of the orb
                 Instantiate(blowDrone, orbObject.transform.position, Quaternion.identity);
 
                 //Find and destroy the orb
-                Destroy(GameObject.FindWithTag("Orb"));
+                Destroy(orbObject);
 
             }//end orb hit
 

@@ -24,6 +24,8 @@ public class SporeDestroyByContact : MonoBehaviour
 	private GameControl myControl;
 	
 	private bool gameOver;
+	// Set once the kill is paid, as Destroy waits for the end of the frame.
+	private bool killed;
 	
 	void Start()
 	{
@@ -48,7 +50,7 @@ public class SporeDestroyByContact : MonoBehaviour
 	
 	void Update ()
 	{
-		if (myControl.GetSmartBomb ()) 
+		if (myControl.GetSmartBomb () && !killed) 
 		{
 			// Once this spore has ended the game, it gives no score.
 			if (!gameOver)
@@ -192,8 +194,9 @@ public class SporeDestroyByContact : MonoBehaviour
 			myHitpoints -= 15;
 		}
 		
-		if (myHitpoints <= 0) 
+		if (myHitpoints <= 0 && !killed) 
 		{
+			killed = true;
 			if (!gameOver)
 			{
 				myControl.AddScore (myValue);

@@ -31,9 +31,9 @@ public class HazardTests : Field
 		return spore;
 	}
 
-	void Fire(string tag, float x)
+	void Fire(string tag, float x, int shots = 1)
 	{
-		Spawn(Shot(tag), x, 1f);
+		for (int i = 0; i < shots; i++) Spawn(Shot(tag), x, 1f);
 		Run(0.5f);
 	}
 
@@ -64,7 +64,7 @@ public class HazardTests : Field
 		Start();
 		Spawn(Debris(20), 3f, 6f);
 
-		Fire("SupBolt", 3f);
+		Fire("SupBolt", 3f, 2);
 
 		Assert.Equal(0, Count("Enemy"));
 		Assert.Equal("Score: 30", m.Hud[0].text);
@@ -79,7 +79,7 @@ public class HazardTests : Field
 		Start();
 		Spawn(m.Control.pirates[0], 3f, 5f).GetComponent<Rigidbody>().velocity = Vector3.zero;
 
-		Fire("SupMissile", 3f);
+		Fire("SupMissile", 3f, 2);
 
 		Assert.Equal(0, Count("Enemy"));
 		Assert.Equal("Score: 50", m.Hud[0].text);
@@ -94,7 +94,7 @@ public class HazardTests : Field
 		Start();
 		Spawn(Spore(), 3f, 5f);
 
-		Fire("Bolt", 3f);
+		Fire("Bolt", 3f, 2);
 
 		Assert.Equal("Score: 14", m.Hud[0].text);
 		Assert.Equal(1, PlayerPrefs.GetInt("MyVorCount"));
@@ -110,7 +110,7 @@ public class HazardTests : Field
 		Pickup("OrbUp");
 		Spawn(Emp(), 4f, 5f);
 
-		Fire("Bolt", 4f);
+		Fire("Bolt", 4f, 2);
 
 		Assert.Equal("Score: " + (3 * 50 + 15), m.Hud[0].text);
 		Assert.Equal(0, Count("Shield"));
@@ -118,6 +118,20 @@ public class HazardTests : Field
 		Assert.Equal(1, Count("Orb"));
 		Assert.Equal(1, m.Control.GetNumOrbs());
 		Assert.NotNull(GameObject.Find("EmpWave(Clone)"));
+	}
+
+	[Fact]
+	public void EmpKilledByAnOrbTakesAnotherOrb()
+	{
+		Start();
+		Pickup("OrbUp");
+		Pickup("OrbUp");
+
+		Object.Instantiate(Emp(), GameObject.FindWithTag("Orb").transform.position, Quaternion.identity);
+		Run(0.1f);
+
+		Assert.Equal(0, Count("Orb"));
+		Assert.Equal(0, m.Control.GetNumOrbs());
 	}
 
 	[Fact]
@@ -160,12 +174,15 @@ public class HazardTests : Field
 		Start();
 		Spawn(Debris(30), 3f, 6f);
 		Spawn(Spore(), -3f, 6f);
+		Spawn(Debris(10), 0f, 6f);
 		Run(0.1f);
 
+		Spawn(Shot("Bolt"), 0f, 6f);
 		m.Control.Boom();
+		Engine.Frame(0.02f);
 		Run(0.1f);
 
 		Assert.Equal(0, Count("Enemy"));
-		Assert.Equal("Score: " + (40 / 2 + 14 / 2), m.Hud[0].text);
+		Assert.Equal("Score: " + (40 / 2 + 14 / 2 + 20), m.Hud[0].text);
 	}
 }
