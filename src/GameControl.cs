@@ -3315,6 +3315,7 @@ public class GameControl : MonoBehaviour
                         break;
                     case 5:
                     case 10:
+                    case 21:
                         MasterAudio.FadeOutAllOfSound("GameLoop3", 0.6f);
                         break;
                     case 7:

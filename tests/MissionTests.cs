@@ -111,6 +111,21 @@ public class WaveTests : Play
 	}
 
 	[Fact]
+	public void FinalBattleSwapsItsLoopForTheBossMusicAfterWaveNine()
+	{
+		Mission m = Mission.Build(21);
+		m.Control.waveCounter = 9;
+		Run(0.1f);
+		Object.Destroy(GameObject.FindWithTag("Player1"));
+		for (int i = 0; i < 10; i++) m.Control.GotHydrium();
+
+		Run(40f);
+
+		Assert.False(MasterAudio.IsSoundGroupPlaying("GameLoop3"));
+		Assert.True(MasterAudio.IsSoundGroupPlaying("BossLoop"));
+	}
+
+	[Fact]
 	public void BossDeathOnWaveTenSavesTheScoreAndAsksForTheResults()
 	{
 		Mission m = Mission.Build(3);
