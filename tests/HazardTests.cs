@@ -179,7 +179,7 @@ public class HazardTests : Field
 
 		Spawn(Shot("Bolt"), 0f, 6f);
 		m.Control.Boom();
-		Engine.Frame(0.02f);
+		Engine.Frame(0.02f); // one frame with a fixed step: the bolt's kill and the bomb fall in it together
 		Run(0.1f);
 
 		Assert.Equal(0, Count("Enemy"));
